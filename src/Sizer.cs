@@ -22,7 +22,7 @@ namespace Library
         public void Update(float font_scale)
         {
             Font font = TheForm.Font;
-            TheForm.Font = new Font(font.FontFamily, font.Size * font_scale, font.Style);
+            TheForm.Font = new Font(font.FontFamily, font.Size * font_scale, font.Style, font.Unit);
             foreach (Control control in TheForm.Controls)
             {
                 Rectangle r = control.Bounds;
