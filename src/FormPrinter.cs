@@ -141,10 +141,6 @@ namespace Library
             LangManager.PushControl(e, this);
         }
 
-        #endregion
-
-        #region Construction
-
         public FormPrinter(float font_scale)
         {
             // Required for Windows Form Designer support
